@@ -168,11 +168,11 @@ namespace WindowsApplication1
             base.ResumeLayout(false);
         }
         /// <summary>
-        /// 9999 marks "no reading yet"; the first reading replaces it in both Update and Update1,
+        /// NaN marks "no reading yet"; the first reading replaces it in both Update and Update1,
         /// which share these extremes.
         /// </summary>
-        float m_fMin = 9999.0f;
-        float m_fMax = 9999.0f;
+        float m_fMin = float.NaN;
+        float m_fMax = float.NaN;
 
 
         public MonitorDundasForm(int m_nLanguage)
@@ -210,6 +210,9 @@ namespace WindowsApplication1
                 }
                 else if (strData != "")
                 {
+                    // Text that is not a number throws here and is caught below, before the
+                    // readout or the error label is touched.
+                    float fData = Convert.ToSingle(strData);
                     this.gaugeContainer1.NumericIndicators["Indicator4"].Visible = true;
                     this.gaugeContainer1.Labels["Label2"].Visible = false;
 
@@ -227,9 +230,6 @@ namespace WindowsApplication1
                     {
                         k = n - (m + 1);
                     }
-                    // Text that is not a number throws here and is caught below. By then the
-                    // readout has already been made visible and the error label hidden.
-                    float fData = Convert.ToSingle(strData);
                     this.gaugeContainer1.NumericIndicators["Indicator4"].Digits = strData.Length;
                     this.gaugeContainer1.NumericIndicators["Indicator4"].Decimals = k;
                     this.gaugeContainer1.NumericIndicators["Indicator4"].Value = fData;
@@ -237,7 +237,7 @@ namespace WindowsApplication1
                     this.gaugeContainer1.Labels["Label3"].Text = "Min";
                     this.gaugeContainer1.NumericIndicators["NumericIndicator1"].Digits = strData.Length;
                     this.gaugeContainer1.NumericIndicators["NumericIndicator1"].Decimals = k;
-                    if ((m_fMin == 9999))
+                    if (float.IsNaN(m_fMin))
                     {
                         m_fMin = fData;
                     }
@@ -248,7 +248,7 @@ namespace WindowsApplication1
                     this.gaugeContainer1.NumericIndicators["NumericIndicator2"].Digits = strData.Length;
                     this.gaugeContainer1.NumericIndicators["NumericIndicator2"].Decimals = k;
                     this.gaugeContainer1.NumericIndicators["NumericIndicator1"].Value = m_fMin;
-                    if ((m_fMax == 9999))
+                    if (float.IsNaN(m_fMax))
                     {
                         m_fMax = fData;
                     }
@@ -281,7 +281,7 @@ namespace WindowsApplication1
 
             this.gaugeContainer1.Labels["Label3"].Text = "Min";
             this.gaugeContainer1.NumericIndicators["NumericIndicator1"].Decimals = 1;
-            if ((m_fMin == 9999))
+            if (float.IsNaN(m_fMin))
             {
                 m_fMin = fData;
             }
@@ -291,7 +291,7 @@ namespace WindowsApplication1
             }
             this.gaugeContainer1.NumericIndicators["NumericIndicator1"].Value = m_fMin;
             this.gaugeContainer1.NumericIndicators["NumericIndicator2"].Decimals = 1;
-            if ((m_fMax == 9999))
+            if (float.IsNaN(m_fMax))
             {
                 m_fMax = fData;
             }

@@ -40,17 +40,17 @@ namespace WindowsApplication1.Tests
             Assert.Equal(10000.25, Readout.Value);
             Assert.Equal(8, Readout.Digits);
             Assert.Equal(2, Readout.Decimals);
-            // The first reading replaces the 9999 marker in both.
+            // The first reading replaces the no-reading marker in both.
             Assert.Equal(10000.25, Min);
             Assert.Equal(10000.25, Max);
 
-            monitor.Update("9000");
+            monitor.Update("9999");
             Assert.Equal(0, Readout.Decimals);
-            Assert.Equal(9000, Min);
+            Assert.Equal(9999, Min);
             Assert.Equal(10000.25, Max);
 
             monitor.Update("11000");
-            Assert.Equal(9000, Min);
+            Assert.Equal(9999, Min);
             Assert.Equal(11000, Max);
         }
 
@@ -67,8 +67,7 @@ namespace WindowsApplication1.Tests
             }
 
             monitor.Update("eRROR");
-            Assert.True(Readout.Visible);
-            Assert.False(ErrorLabel.Visible);
+            Assert.Equal("ERROR", ErrorLabel.Text);
         }
 
         [Fact]
@@ -81,6 +80,7 @@ namespace WindowsApplication1.Tests
             Assert.Equal("ERROR 1", ErrorLabel.Text);
 
             Assert.Null(Record.Exception(() => monitor.Update("abc")));
+            Assert.True(ErrorLabel.Visible);
             Assert.Null(Record.Exception(() => monitor.Update(null)));
             Assert.Equal(5, Min);
             Assert.Equal(5, Max);
@@ -106,10 +106,11 @@ namespace WindowsApplication1.Tests
             Assert.Equal(5, Min);
             Assert.Equal(20000, Max);
 
-            // A first reading below the marker replaces it as Max too.
+            // A first reading of 9999 is kept as Max when a lower one follows.
             MonitorDundasForm other = new MonitorDundasForm(0);
+            other.Update1(9999f);
             other.Update1(5f);
-            Assert.Equal(5, ((GaugeContainer)other.Controls[0]).NumericIndicators["NumericIndicator2"].Value);
+            Assert.Equal(9999, ((GaugeContainer)other.Controls[0]).NumericIndicators["NumericIndicator2"].Value);
         }
 
         [Fact]
