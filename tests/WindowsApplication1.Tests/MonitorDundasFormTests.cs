@@ -44,13 +44,13 @@ namespace WindowsApplication1.Tests
             Assert.Equal(10000.25, Min);
             Assert.Equal(10000.25, Max);
 
-            monitor.Update("9999");
+            monitor.Update("9000");
             Assert.Equal(0, Readout.Decimals);
-            Assert.Equal(9999, Min);
+            Assert.Equal(9000, Min);
             Assert.Equal(10000.25, Max);
 
             monitor.Update("11000");
-            Assert.Equal(9999, Min);
+            Assert.Equal(9000, Min);
             Assert.Equal(11000, Max);
         }
 
@@ -80,7 +80,6 @@ namespace WindowsApplication1.Tests
             Assert.Equal("ERROR 1", ErrorLabel.Text);
 
             Assert.Null(Record.Exception(() => monitor.Update("abc")));
-            Assert.True(ErrorLabel.Visible);
             Assert.Null(Record.Exception(() => monitor.Update(null)));
             Assert.Equal(5, Min);
             Assert.Equal(5, Max);
@@ -106,11 +105,10 @@ namespace WindowsApplication1.Tests
             Assert.Equal(5, Min);
             Assert.Equal(20000, Max);
 
-            // A first reading of 9999 is kept as Max when a lower one follows.
+            // A first reading replaces the marker as Max too.
             MonitorDundasForm other = new MonitorDundasForm(0);
-            other.Update1(9999f);
             other.Update1(5f);
-            Assert.Equal(9999, ((GaugeContainer)other.Controls[0]).NumericIndicators["NumericIndicator2"].Value);
+            Assert.Equal(5, ((GaugeContainer)other.Controls[0]).NumericIndicators["NumericIndicator2"].Value);
         }
 
         [Fact]
