@@ -35,7 +35,7 @@ namespace WindowsApplication1
             NumericIndicator indicator = new NumericIndicator();
             NumericIndicator indicator2 = new NumericIndicator();
             NumericIndicator indicator3 = new NumericIndicator();
-            InputValue value2 = new InputValue();
+            InputValue inputValue = new InputValue();
             gaugeContainer1 = new GaugeContainer();
             ((ISupportInitialize)this.gaugeContainer1).BeginInit();
             base.SuspendLayout();
@@ -154,8 +154,8 @@ namespace WindowsApplication1
             this.gaugeContainer1.NumericIndicators.Add(indicator2);
             this.gaugeContainer1.NumericIndicators.Add(indicator3);
             this.gaugeContainer1.RefreshRate = 0.0;
-            value2.Name = "Default";
-            this.gaugeContainer1.Values.Add(value2);
+            inputValue.Name = "Default";
+            this.gaugeContainer1.Values.Add(inputValue);
             this.gaugeContainer1.Click += new EventHandler(this.gaugeContainer1_Click);
             manager.ApplyResources(this, "$this");
             base.AutoScaleMode = AutoScaleMode.Font;
@@ -175,7 +175,7 @@ namespace WindowsApplication1
         float m_fMax = float.NaN;
 
 
-        public MonitorDundasForm(int m_nLanguage)
+        public MonitorDundasForm(int nLanguage)
         {
             // The culture is set before InitializeComponent so resources load for en-GB, and so
             // Convert.ToSingle in Update reads '.' as the decimal separator, the same character
