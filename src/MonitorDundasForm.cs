@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
-using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Dundas.Gauges.WinControl;
@@ -311,8 +310,7 @@ namespace WindowsApplication1
         }
         private void MonitorDundasForm_Load(object sender, EventArgs e)
         {
-            Assembly a = base.GetType().Assembly;
-            ResourceManager manager = new ResourceManager("WindowsApplication1.Resources", a);
+            ResourceManager manager = new ResourceManager("WindowsApplication1.Resources", this.GetType().Assembly);
         }
 
         private void MonitorDundasForm_FormClosed(object sender, FormClosedEventArgs e)
