@@ -40,7 +40,7 @@ namespace WindowsApplication1
             base.SuspendLayout();
             this.gaugeContainer1.BackColor = Color.Gray;
             this.gaugeContainer1.BackFrame.BackColor = Color.FromArgb(5, 100, 146);
-            this.gaugeContainer1.BackFrame.BackGradientEndColor = Color.FromArgb(0x1a, 0x3b, 0x69);
+            this.gaugeContainer1.BackFrame.BackGradientEndColor = Color.FromArgb(26, 59, 105);
             this.gaugeContainer1.BackFrame.BorderWidth = 2;
             this.gaugeContainer1.BackFrame.FrameWidth = 0f;
             this.gaugeContainer1.BackFrame.GlassEffect = GlassEffect.Simple;
@@ -60,7 +60,7 @@ namespace WindowsApplication1
             label.TextAlignment = ContentAlignment.MiddleLeft;
             label.TextColor = Color.White;
             label2.BackColor = Color.Transparent;
-            label2.BackGradientEndColor = Color.FromArgb(0x1a, 0x3b, 0x69);
+            label2.BackGradientEndColor = Color.FromArgb(26, 59, 105);
             label2.Font = new Font("Verdana", 20.25f, FontStyle.Bold);
             label2.FontUnit = Dundas.Gauges.WinControl.FontUnit.Percent;
             label2.Location.X = 0f;
